@@ -285,9 +285,9 @@ namespace SuperZombie
 			{
 				if( CharacterType == CharType.LawnmowerZombie )
 				{ 
-					// This picks Grinder1 or the clip after it, because Random.Range with ints
+					// This picks MetalHit1 or the clip after it, because Random.Range with ints
 					// excludes the upper bound.
-					AudioManager.instance.Play( (AudioClips)( (int)AudioClips.Grinder1 + Random.Range( 0, 2 ) ), false );
+					AudioManager.instance.Play( (AudioClips)( (int)AudioClips.MetalHit1 + Random.Range( 0, 2 ) ), false );
 								
 					SparksFactory.instance.SetObject( HitPosition.x, HitPosition.y + 42, mSpr.depth + 1 );
 				}

@@ -92,7 +92,7 @@ namespace SuperZombie
 				AchievementManager.instance.CollectCheerleader();
 				mZombieManager.SetCheerleaderHUD();
 			
-				// Values 0 to 7 pick one of the cheer clips after CheerLead1, and 8 plays an
+				// Values 0 to 7 pick one of the cheer clips from CheerleaderSaved1, and 8 plays an
 				// announcer line instead.
 				int rnd = Random.Range( 0, 9 );
 				
@@ -102,7 +102,7 @@ namespace SuperZombie
 				}
 				else
 				{ 
-					AudioManager.instance.Play( (AudioClips)( (int)AudioClips.CheerLead1 + rnd ), false );
+					AudioManager.instance.Play( (AudioClips)( (int)AudioClips.CheerleaderSaved1 + rnd ), false );
 				}
 			}
 		}

@@ -197,7 +197,7 @@ namespace SuperZombie
 
 					// This picks one of four consecutive kick-off clips, since Random.Range with
 					// ints excludes the upper bound.
-					SuperZombieManager.instance.TheAnnouncer.Play((AnnouncerClips)(AnnouncerClips.announcerStadiumKickOff + Random.Range(0, 4)), false);
+					SuperZombieManager.instance.TheAnnouncer.Play((AnnouncerClips)(AnnouncerClips.stadiumStart01 + Random.Range(0, 4)), false);
 				}
 				
 				mPosition.x = SuperZombieManager.instance.PitchMan.Offset + mPitchOffset;
@@ -275,7 +275,7 @@ namespace SuperZombie
 
 			// GetDepth writes the perspective scale for this screen y into scale. Sprite size, hit
 			// width and pivot all use it.
-			mSpr.depth = SuperZombieManager.instance.GetDepth(pos.y, ref scale);
+			mSpr.depth = SuperZombieManager.instance.GetDepth(pos.y, out scale);
 			
 			transform.localScale = new Vector3(scale, scale, 1.0f);
 			
@@ -454,9 +454,9 @@ namespace SuperZombie
 			}
 			else
 			{
-				// This plays the clips in order from MeatShield1 as hits land. With 4 hits left it
+				// This plays the clips in order from RefHit1 as hits land. With 4 hits left it
 				// plays the first clip, and with 1 left the fourth.
-				AudioManager.instance.Play((AudioClips)(AudioClips.MeatShield1 + (4 - mShieldCount)), false, 1.0f);
+				AudioManager.instance.Play((AudioClips)(AudioClips.RefHit1 + (4 - mShieldCount)), false, 1.0f);
 			}
 		}
 		
@@ -536,7 +536,7 @@ namespace SuperZombie
 		
 		private void PostPowerUpAnnouncer()
 		{
-			SuperZombieManager.instance.TheAnnouncer.Play((AnnouncerClips)(AnnouncerClips.announcerStadiumWeaponEnds + Random.Range(0, 3)), false);
+			SuperZombieManager.instance.TheAnnouncer.Play((AnnouncerClips)(AnnouncerClips.announcerStadiumPostPowerUp01 + Random.Range(0, 3)), false);
 		}
 		
 		private void FireBullet()

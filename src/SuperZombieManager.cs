@@ -1188,7 +1188,7 @@ namespace SuperZombie
 		/// scale is 3 and depth 20 + 938/4 = 254; at y = 440 the scale is 2 and depth 20. Lower on
 		/// the field means larger and drawn with a higher depth.
 		/// </summary>
-		public int GetDepth(float y, ref float scale)
+		public int GetDepth(float y, out float scale)
 		{	
 			int newY = Mathf.Max(Mathf.Min((int)y, MaxFieldY), MinFieldY);
 
