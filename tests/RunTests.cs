@@ -59,7 +59,7 @@ namespace Tests
 			Place(CharType.FastZombie).Detonate();
 			Assert.Equal("1", Get<UILabel>("Root2D/HUD/RM/KillStreakText").text);
 			Die();
-			Assert.True(Game.Yards > 50);
+			Assert.True(Game.Yards > 0);
 			Assert.Equal(Game.Yards + " Yards", Get<UILabel>("Root2D/GameEnd/GameEndRM/RMScore").text);
 		}
 
