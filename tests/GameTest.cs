@@ -72,12 +72,14 @@ namespace Tests
 			return Engine.Objects.SelectMany(o => o.GetComponents<AudioSource>()).Any(s => s.isPlaying && s.clip.name == clip);
 		}
 
-		/// <summary>Waits out the title sequence, starts the mode and waits past kick-off.</summary>
+		/// <summary>Waits out the title sequence, starts the mode and waits past kick-off; without spawning, the pitch is cleared.</summary>
 		protected void StartRun(string mode, bool spawning = false)
 		{
 			Run("seed 7", "wait 11", "click " + mode, "wait 8");
 			Assert.True(Runner.KickedOff);
 			Game.SpawnMan.Active = spawning;
+			if (!spawning)
+				Game.CharMan.Reset();
 		}
 
 		/// <summary>A character of the pool put on the pitch dx pitch units ahead of the runner.</summary>
