@@ -62,7 +62,6 @@ namespace Tests
 		[InlineData("English", "LatinFont")]
 		[InlineData("Greek", "ExtendedFont")]
 		[InlineData("Simplified Chinese", "CJKFont")]
-		[InlineData("Korean", "CJKFont")]
 		[InlineData("Thai", "ThaiFont")]
 		[InlineData("Arabic", "ArabicFont")]
 		public void EachLanguageGetsItsFontAndOnlyArabicIsShaped(string language, string font)

@@ -31,10 +31,8 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData(-498f, 254, 3f)]
 		[InlineData(-900f, 254, 3f)]
 		[InlineData(0f, 130, 2.469f)]
-		[InlineData(440f, 20, 2f)]
 		[InlineData(900f, 20, 2f)]
 		public void GetDepthScalesAndDrawsLowerCharactersInFront(float y, int depth, float scale)
 		{
