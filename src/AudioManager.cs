@@ -134,6 +134,7 @@ namespace SuperZombie
                     src.clip = Clips[(int)clip];
                     src.loop = loop;
                     src.volume = vol;
+                    mFadeAndEnd[freeSrc] = false;
                     src.Play();
                     // Only successful plays start the throttle window.
                     mLastPlayed[(int)clip] = mPlayingTime;

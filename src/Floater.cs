@@ -13,7 +13,8 @@ namespace SuperZombie
 		
 		void Start() 
 		{
-			Reset();
+			if( !mActive )
+				Reset();
 		}
 		
 		public void Reset()

@@ -433,6 +433,7 @@ namespace SuperZombie
 				mKillStreakTimer = 0f;
 				mYards = 5;
 				mTotalCarnageTimer = 0f;
+				mCarnageTime2 = 0f;
 	
 				break;
 			
@@ -827,7 +828,7 @@ namespace SuperZombie
 			{
 				FEobject.SetActive(true);				
 				CreditsObject.SetActive(false);
-				FireworkManager.instance.Active = true;
+				FireworkManager.instance.Active = false;
             }
 
 			else if (obj.name == "GameCenter")

@@ -39,9 +39,8 @@ public class ZombieFastZombie : Zombie
 		if(mPlayer.ChainSawActive())
 		{
 			mCollisionChecks = false;
-			// The chainsaw branch leaves mState unchanged, so a later Detonate can still run on
-			// this zombie.
 			mSprite.SetAnimationSet(AnimationSets.FastZombieChainSawDeathLoop);
+			mState = State.Still;
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.FastZombiesKilled++;
 			AchievementManager.instance.ZombieKilledByChainsaw++;

@@ -38,13 +38,14 @@ public class ZombieHand : Zombie
 		{
 			mCollisionChecks = false;
 			mSprite.SetAnimationSet(AnimationSets.HandChainsawDeathStart);
+			mState = State.Still;
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.ZombieHandsKilled++;
 			AchievementManager.instance.ZombieKilledByChainsaw++;
 			AudioManager.instance.Play((AudioClips)((int)AudioClips.ChainSawHit1+Random.Range(0,3)));
 			
 		}
-		else if(mPlayer.SprintActive()||mPlayer.HasPowerUp(PowerUpType.MachineGun))
+		else if(mPlayer.SprintActive()||mPlayer.MeatShieldActive()||mPlayer.HasPowerUp(PowerUpType.MachineGun))
 		{
 			mCollisionChecks = false;
 			mSprite.SetAnimationSet(AnimationSets.HandSprintDeath);
@@ -57,7 +58,7 @@ public class ZombieHand : Zombie
 			
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.ZombieHandsKilled++;
-			AchievementManager.instance.ZombieKilledByZombieKilledByCharging++;
+			if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByZombieKilledByCharging++;
 		}
 		else if(!mPlayer.HasPowerUp(PowerUpType.Pheromone) && !mPlayer.IgnoreHandGrab)
 		{

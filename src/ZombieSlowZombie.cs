@@ -38,6 +38,7 @@ public class ZombieSlowZombie : Zombie
 		{
 			mCollisionChecks = false;
 			mSprite.SetAnimationSet(AnimationSets.SlowZombieChainSawDeathStart);
+			mState = State.Still;
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.SlowZombiesKilled++;
 			AchievementManager.instance.ZombieKilledByChainsaw++;

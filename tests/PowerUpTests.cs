@@ -108,6 +108,10 @@ namespace Tests
 			Assert.Equal(AnimationSets.SlowZombieMachineGunDeath, zombie.GetComponent<SpriteAnim>().AnimSet);
 			Assert.Equal(1, Game.AchvMan.SlowZombiesKilled);
 			Assert.Equal(50 + 50 + 10, Game.Score);
+			Place(CharType.ZombieHand);
+			Run("wait 0.1");
+			Assert.Equal(1, Game.AchvMan.ZombieHandsKilled);
+			Assert.Equal(0, Game.AchvMan.ZombieKilledByZombieKilledByCharging);
 		}
 
 		[Fact]

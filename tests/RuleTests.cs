@@ -96,7 +96,7 @@ namespace Tests
 
 			for (int hit = 1; hit <= 4; hit++)
 			{
-				Place(CharType.SlowZombie);
+				Place(hit == 4 ? CharType.ZombieHand : CharType.SlowZombie);
 				Run("wait 0.1");
 				Assert.Equal(5 - hit, Runner.ShieldCount);
 				Assert.True(Playing("RefHit" + hit), "RefHit" + hit);
@@ -105,7 +105,8 @@ namespace Tests
 			Place(CharType.FastZombie);
 			Run("wait 0.1");
 			Assert.False(Runner.HasAnyPowerUp());
-			Assert.Equal(4, Game.AchvMan.SlowZombiesKilled);
+			Assert.Equal(3, Game.AchvMan.SlowZombiesKilled);
+			Assert.Equal(1, Game.AchvMan.ZombieHandsKilled);
 			Assert.Equal(1, Game.AchvMan.FastZombiesKilled);
 			CharacterObject dropped = Active().Single(c => c.CharacterType == CharType.Referee);
 			Assert.InRange(dropped.Position.x - at.x, 75f, 85f);

@@ -45,6 +45,13 @@ namespace Tests
 			Assert.InRange(Source("BigZombieDeath1").volume, 0.4f, 0.6f);
 			Run("wait 0.3");
 			Assert.False(audio.IsPlaying(loop));
+
+			int stopped = audio.Play(AudioClips.RefDeath, true);
+			audio.FadeAndEnd(stopped, 0.5f);
+			audio.Stop(stopped);
+			Assert.Equal(stopped, audio.Play(AudioClips.RefDeath, true));
+			Run("wait 0.6");
+			Assert.True(audio.IsPlaying(stopped));
 		}
 
 		[Fact]
