@@ -99,6 +99,12 @@ namespace Tests
 			return pickup;
 		}
 
+		/// <summary>The characters on the pitch.</summary>
+		protected static CharacterObject[] Active()
+		{
+			return Engine.Objects.Select(o => o.GetComponent<CharacterObject>()).Where(c => c != null && c.Active).ToArray();
+		}
+
 		/// <summary>Ends the run on a big zombie and waits for the end screen.</summary>
 		protected void Die()
 		{

@@ -135,10 +135,5 @@ namespace Tests
 			Assert.Equal(Game.PitchMan.DefaultSpeed, Game.PitchMan.TargetSpeed);
 			Assert.Equal(AnimationSets.PlayerRunLoop, Runner.GetComponent<SpriteAnim>().AnimSet);
 		}
-
-		static CharacterObject[] Active()
-		{
-			return Engine.Objects.Select(o => o.GetComponent<CharacterObject>()).Where(c => c != null && c.Active).ToArray();
-		}
 	}
 }

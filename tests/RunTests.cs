@@ -29,7 +29,7 @@ namespace Tests
 			Assert.Equal(y + 100f, Runner.Position.y, 0);
 
 			Run("wait 3");
-			Assert.Contains(Engine.Objects, o => o.GetComponent<CharacterObject>()?.Active == true);
+			Assert.NotEmpty(Active());
 			Game.SpawnMan.Active = false;
 			Assert.Equal((Game.Score + Game.Yards).ToString(), Get<UILabel>("Root2D/HUD/ZZ/ScoreText").text);
 

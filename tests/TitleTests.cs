@@ -24,7 +24,7 @@ namespace Tests
 			Assert.Equal(1f, Visible("Root2D/FrontEnd/Logo"), 1);
 			foreach (string button in new[] { "ZombieZone", "RunningMan", "BabeMagnet", "TotalCarnage", "Awards", "Credits", "Languages" })
 				Assert.True(Visible("Root2D/FrontEnd/" + button) >= 1f, button);
-			CharacterObject[] walking = Engine.Objects.Select(o => o.GetComponent<CharacterObject>()).Where(c => c != null && c.Active && c.XSpeed > 0f).ToArray();
+			CharacterObject[] walking = Active().Where(c => c.XSpeed > 0f).ToArray();
 			Assert.NotEmpty(walking);
 			Vector3 before = walking[0].Position;
 			Run("wait 0.5");
