@@ -48,7 +48,7 @@ namespace SuperZombie
         int mMascotBombersKilled = 0;
         int mSlowZombiesKilled = 0;
         int mZombieHandsKilled = 0;
-        int mZombieKilledByDetontator = 0;
+        int mZombieKilledByDetonator = 0;
         int mZombieKilledByChainsaw = 0;
         int mZombieKilledByMachineGun = 0;
         int mZombieKilledByCharging = 0;
@@ -83,15 +83,15 @@ namespace SuperZombie
         public int MascotBombersKilled { get { return mMascotBombersKilled; } set { mMascotBombersKilled = value; } }
         public int SlowZombiesKilled { get { return mSlowZombiesKilled; } set { mSlowZombiesKilled = value; } }
         public int ZombieHandsKilled { get { return mZombieHandsKilled; } set { mZombieHandsKilled = value; } }
-        public int ZombieKilledByDetontator { get { return mZombieKilledByDetontator; } set { mZombieKilledByDetontator = value; } }
+        public int ZombieKilledByDetonator { get { return mZombieKilledByDetonator; } set { mZombieKilledByDetonator = value; } }
         public int ZombieKilledByChainsaw { get { return mZombieKilledByChainsaw; } set { mZombieKilledByChainsaw = value; } }
-        public int ZombieKilledByZombieKilledByMachineGun { get { return mZombieKilledByMachineGun; } set { mZombieKilledByMachineGun = value; } }
-        public int ZombieKilledByZombieKilledByCharging { get { return mZombieKilledByCharging; } set { mZombieKilledByCharging = value; } }
+        public int ZombieKilledByMachineGun { get { return mZombieKilledByMachineGun; } set { mZombieKilledByMachineGun = value; } }
+        public int ZombieKilledByCharging { get { return mZombieKilledByCharging; } set { mZombieKilledByCharging = value; } }
         public int MarchingBandKilled { get { return mMarchingBandKilled; } set { mMarchingBandKilled = value; } }
         public int EscapedHand { get { return mEscapedHand; } set { mEscapedHand = value; } }
         public int FastZombieKilledByChainsaw { get { return mFastZombieKilledByChainsaw; } set { mFastZombieKilledByChainsaw = value; } }
         /// <summary>
-        /// Write-only; the shown code only reads it in CheckBabeMagnet.
+        /// Write-only; read only by CheckBabeMagnet.
         /// </summary>
         public int SlowZombieKilledWithRefereeCount { set { mSlowZombieKilledWithRefereeCount = value; } }
         public int RefereeDeaths { get { return mRefereeDeaths; } set { mRefereeDeaths = value; } }
@@ -156,7 +156,7 @@ namespace SuperZombie
             mMascotBombersKilled = 0;
             mSlowZombiesKilled = 0;
             mZombieHandsKilled = 0;
-            mZombieKilledByDetontator = 0;
+            mZombieKilledByDetonator = 0;
             mZombieKilledByChainsaw = 0;
             mZombieKilledByMachineGun = 0;
             mZombieKilledByCharging = 0;
@@ -294,7 +294,7 @@ namespace SuperZombie
             // requires 30 zombies killed due to Detonator in single run.
             if (!mAchievements[(int)AchievementList.Exploderize])
             {
-                if (this.mZombieKilledByDetontator >= 30)
+                if (this.mZombieKilledByDetonator >= 30)
                     UnlockAchievement(AchievementList.Exploderize);
             }
             // requires 15 zombies killed due to Chainsaw in Zombie Zone

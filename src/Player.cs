@@ -380,7 +380,7 @@ namespace SuperZombie
 						
 					case PowerUpType.Charge:
 						
-						AchievementManager.instance.ZombieKilledByZombieKilledByCharging = 0;
+						AchievementManager.instance.ZombieKilledByCharging = 0;
 						
 						mPowerUpTime = ChargeTime;
 						

@@ -39,7 +39,7 @@ public class Zombie : CharacterObject
 	public override void CollisionWithBullet()
 	{
 		// Every bullet hit counts here before the subclass adds its own per-kind counter.
-		AchievementManager.instance.ZombieKilledByZombieKilledByMachineGun++;
+		AchievementManager.instance.ZombieKilledByMachineGun++;
 	
 		// Lawnmower zombies leave no blood splat; the splat sits 42 units above the hit point and
 		// one depth layer in front of this sprite.

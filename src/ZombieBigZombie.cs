@@ -75,7 +75,7 @@ public class ZombieBigZombie : Zombie
 			mSprite.SetAnimationSet(AnimationSets.BigZombieDetonate);
 			mState = State.Still;
 			AchievementManager.instance.BigZombiesKilled++;
-			AchievementManager.instance.ZombieKilledByDetontator++;
+			AchievementManager.instance.ZombieKilledByDetonator++;
 		}
 	}
 	

@@ -74,7 +74,7 @@ public class ZombieBomber : Zombie
 			mSprite.SetAnimationSet(AnimationSets.MascotBomberDetonate);
 			mState = State.Still;
 			AchievementManager.instance.MascotBombersKilled++;
-			AchievementManager.instance.ZombieKilledByDetontator++;
+			AchievementManager.instance.ZombieKilledByDetonator++;
 		}
 	}
 	

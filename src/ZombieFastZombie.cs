@@ -65,7 +65,7 @@ public class ZombieFastZombie : Zombie
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.FastZombiesKilled++;
 			// Only a sprint kill counts as a charge kill; a meat-shield kill does not.
-			if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByZombieKilledByCharging++;
+			if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByCharging++;
 			AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
 		}
 		else if(!mPlayer.Immune&&!mPlayer.HasPowerUp(PowerUpType.Pheromone)&&!mPlayer.HasPowerUp(PowerUpType.MachineGun))
@@ -103,7 +103,7 @@ public class ZombieFastZombie : Zombie
 			mCollisionChecks = false;
 			mSprite.SetAnimationSet(AnimationSets.FastZombieDetonate);
 			mState = State.Still;
-			AchievementManager.instance.ZombieKilledByDetontator++;
+			AchievementManager.instance.ZombieKilledByDetonator++;
 			AchievementManager.instance.FastZombiesKilled++;
 		}
 	}

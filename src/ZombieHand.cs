@@ -58,7 +58,7 @@ public class ZombieHand : Zombie
 			
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.ZombieHandsKilled++;
-			if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByZombieKilledByCharging++;
+			if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByCharging++;
 		}
 		else if(!mPlayer.HasPowerUp(PowerUpType.Pheromone) && !mPlayer.IgnoreHandGrab)
 		{
@@ -102,7 +102,7 @@ public class ZombieHand : Zombie
 			mSprite.SetAnimationSet(AnimationSets.HandDetonate);
 			mState = State.Still;
 			AchievementManager.instance.ZombieHandsKilled++;
-			AchievementManager.instance.ZombieKilledByDetontator++;
+			AchievementManager.instance.ZombieKilledByDetonator++;
 		}
 	}
 	

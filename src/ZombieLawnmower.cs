@@ -78,7 +78,7 @@ public class ZombieLawnmower : Zombie
 			mSprite.SetAnimationSet(AnimationSets.LawnmowerDetonateStart);
 			mState = State.Still;
 			AchievementManager.instance.LawnmowerZombiesKilled++;
-			AchievementManager.instance.ZombieKilledByDetontator++;
+			AchievementManager.instance.ZombieKilledByDetonator++;
 			PitchManager.instance.AddScorchMark(mPosition.x,mPosition.y);
 			
 		}

@@ -88,7 +88,7 @@ public class ZombieMarchingBand : Zombie
 				mPlayer.HitMeatShield(this.CharacterType);
 			}
 			// Only a sprint kill counts as a charge kill; a meat-shield kill does not.
-			if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByZombieKilledByCharging++;
+			if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByCharging++;
 			
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.MarchingBandKilled++;
@@ -170,7 +170,7 @@ public class ZombieMarchingBand : Zombie
 			else
 			  mSprite.SetAnimationSet(AnimationSets.MarchingBand4Detonate);
 			mState = State.Still;
-			AchievementManager.instance.ZombieKilledByDetontator++;
+			AchievementManager.instance.ZombieKilledByDetonator++;
 			AchievementManager.instance.MarchingBandKilled++;
 		}
 	}

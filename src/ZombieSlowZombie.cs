@@ -59,7 +59,7 @@ public class ZombieSlowZombie : Zombie
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.SlowZombiesKilled++;
 			 // Only a sprint kill counts as a charge kill; a meat-shield kill does not.
-			 if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByZombieKilledByCharging++;
+			 if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByCharging++;
 			AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
 		}
 		else if(!mPlayer.Immune && !mPlayer.HasPowerUp(PowerUpType.Pheromone)&&!mPlayer.HasPowerUp(PowerUpType.MachineGun))
@@ -95,7 +95,7 @@ public class ZombieSlowZombie : Zombie
 			mSprite.SetAnimationSet(AnimationSets.SlowZombieDetonate);
 			mState = State.Still;
 			AchievementManager.instance.SlowZombiesKilled++;
-			AchievementManager.instance.ZombieKilledByDetontator++;
+			AchievementManager.instance.ZombieKilledByDetonator++;
 		}
 	}
 	

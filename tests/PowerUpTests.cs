@@ -43,7 +43,7 @@ namespace Tests
 			Vector3 rest = Object("Root3D/Camera3D").transform.localPosition;
 			PlacePowerUp(PowerUpType.Detonator);
 			Run("wait 0.1");
-			Assert.Equal(3, Game.AchvMan.ZombieKilledByDetontator);
+			Assert.Equal(3, Game.AchvMan.ZombieKilledByDetonator);
 			Assert.Equal(1, Game.AchvMan.Detonations);
 			Assert.Equal(50 + 10 + 50 * 2 + 25 * 3, Game.Score);
 			Assert.Equal(AnimationSets.BigZombieDetonate, zombies[1].GetComponent<SpriteAnim>().AnimSet);
@@ -63,7 +63,7 @@ namespace Tests
 			Assert.InRange(Game.PitchMan.Speed, 250f, 399f);
 			Place(CharType.FastZombie);
 			Run("wait 0.1");
-			Assert.Equal(1, Game.AchvMan.ZombieKilledByZombieKilledByCharging);
+			Assert.Equal(1, Game.AchvMan.ZombieKilledByCharging);
 
 			Run("wait 5.5");
 			Assert.Equal(200f, Game.PitchMan.TargetSpeed);
@@ -111,7 +111,7 @@ namespace Tests
 			Place(CharType.ZombieHand);
 			Run("wait 0.1");
 			Assert.Equal(1, Game.AchvMan.ZombieHandsKilled);
-			Assert.Equal(0, Game.AchvMan.ZombieKilledByZombieKilledByCharging);
+			Assert.Equal(0, Game.AchvMan.ZombieKilledByCharging);
 		}
 
 		[Fact]
