@@ -44,7 +44,7 @@ namespace SuperZombie
 			AnimSet anims = Anims[(int)spriteAnim.AnimSet];
 			// Rate must be non-zero; zero gives an infinite frame time and the frame never
 			// advances.
-			float time = 1f/anims.Rate;;
+			float time = 1f/anims.Rate;
 			spriteAnim.Delta += Time.deltaTime;
 
 			if (spriteAnim.Delta >= time)
@@ -99,8 +99,7 @@ namespace SuperZombie
 		
 		public int GetMaxFrame (AnimationSets animSet)
 		{
-			AnimSet animSets = Anims[(int)animSet];
-			return animSets.SpriteNames.Count;
+			return Anims[(int)animSet].SpriteNames.Count;
 		}
 	}
 }

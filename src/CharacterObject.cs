@@ -119,7 +119,7 @@ namespace SuperZombie
 			mState = State.Moving;
 			// Spawns just past the right edge relative to the pitch offset, at a random lane
 			// between -287 and 226.
-			mPosition = new Vector3( SuperZombieManager.instance.PitchMan.Offset + 525, Random.Range( -287f, 226f ), 0 );
+			mPosition = new Vector3( SuperZombieManager.instance.PitchMan.Offset + SuperZombieManager.ScreenEdge, Random.Range( -287f, 226f ), 0 );
 			mCollisionChecks = true;
 			
 			SetPosition();
@@ -188,10 +188,8 @@ namespace SuperZombie
 			
 			if( mCollision != null )
 			{
-				float widthScale = scale;
-				
 				mCollision.transform.localPosition = mHitPosition;
-				mCollision.transform.localScale = new Vector3( widthScale, widthScale, widthScale );	
+				mCollision.transform.localScale = new Vector3( scale, scale, scale );	
 				
 				// Width uses the unscaled HitWidth because the box transform already carries the
 				// scale.
@@ -287,7 +285,7 @@ namespace SuperZombie
 				{ 
 					// This picks MetalHit1 or the clip after it, because Random.Range with ints
 					// excludes the upper bound.
-					AudioManager.instance.Play( (AudioClips)( (int)AudioClips.MetalHit1 + Random.Range( 0, 2 ) ), false );
+					AudioManager.instance.Play( AudioClips.MetalHit1 + Random.Range( 0, 2 ), false );
 								
 					SparksFactory.instance.SetObject( HitPosition.x, HitPosition.y + 42, mSpr.depth + 1 );
 				}
@@ -319,7 +317,7 @@ namespace SuperZombie
 		{
 			mSpr.alpha = 0;
 			mActive = false;
-			transform.localPosition = new Vector3( 2000, 0, 0 );
+			transform.localPosition = OffScreen;
 		}
 		
 		public void	AddScoreWithFloater( int score, bool useMultiplier )

@@ -102,7 +102,7 @@ namespace SuperZombie
 				}
 				else
 				{ 
-					AudioManager.instance.Play( (AudioClips)( (int)AudioClips.CheerleaderSaved1 + rnd ), false );
+					AudioManager.instance.Play( AudioClips.CheerleaderSaved1 + rnd, false );
 				}
 			}
 		}

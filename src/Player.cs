@@ -197,7 +197,7 @@ namespace SuperZombie
 
 					// This picks one of four consecutive kick-off clips, since Random.Range with
 					// ints excludes the upper bound.
-					SuperZombieManager.instance.TheAnnouncer.Play((AnnouncerClips)(AnnouncerClips.stadiumStart01 + Random.Range(0, 4)), false);
+					SuperZombieManager.instance.TheAnnouncer.Play(AnnouncerClips.stadiumStart01 + Random.Range(0, 4), false);
 				}
 				
 				mPosition.x = SuperZombieManager.instance.PitchMan.Offset + mPitchOffset;
@@ -456,7 +456,7 @@ namespace SuperZombie
 			{
 				// This plays the clips in order from RefHit1 as hits land. With 4 hits left it
 				// plays the first clip, and with 1 left the fourth.
-				AudioManager.instance.Play((AudioClips)(AudioClips.RefHit1 + (4 - mShieldCount)), false, 1.0f);
+				AudioManager.instance.Play(AudioClips.RefHit1 + (4 - mShieldCount), false, 1.0f);
 			}
 		}
 		
@@ -536,7 +536,7 @@ namespace SuperZombie
 		
 		private void PostPowerUpAnnouncer()
 		{
-			SuperZombieManager.instance.TheAnnouncer.Play((AnnouncerClips)(AnnouncerClips.announcerStadiumPostPowerUp01 + Random.Range(0, 3)), false);
+			SuperZombieManager.instance.TheAnnouncer.Play(AnnouncerClips.announcerStadiumPostPowerUp01 + Random.Range(0, 3), false);
 		}
 		
 		private void FireBullet()

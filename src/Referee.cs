@@ -19,7 +19,7 @@ namespace SuperZombie {
 			mSprite.SetAnimationSet(AnimationSets.RefereeLoop);
 			// The entry sound is skipped when the referee is dropped by CreateRefereeAt.
 			if (!SuperZombieManager.instance.RefDropped)
-				AudioManager.instance.Play((AudioClips)(AudioClips.RefEntry1 + Random.Range(0,3)));
+				AudioManager.instance.Play(AudioClips.RefEntry1 + Random.Range(0,3));
 			if (SuperZombieManager.instance.TypeOfGame != GameType.TotalCarnage)
 				mBulletCollision = false;
 		}

@@ -41,7 +41,7 @@ namespace SuperZombie {
 			mPitchOffset = x;
 			mActive = true;
 			transform.localPosition = new Vector3(mPitchOffset - PitchManager.instance.Offset, y, 0f);
-			transform.localEulerAngles = new Vector3(0, 0, (float)Random.Range(0,360)); 
+			transform.localEulerAngles = new Vector3(0, 0, Random.Range(0,360)); 
 			gameObject.SetActive(true);
 		}
 	}

@@ -268,7 +268,7 @@ namespace SuperZombie
 			ScreenOrientationUpdate();
 			mScreenOrientationSet = mScreenWidth > mScreenHeight;
 
-			DebugLabel.text = (mScreenWidth).ToString() + ", " + mScreenHeight.ToString();
+			DebugLabel.text = mScreenWidth.ToString() + ", " + mScreenHeight.ToString();
 		
 			Application.targetFrameRate = 30;
 			
@@ -307,7 +307,7 @@ namespace SuperZombie
 				mScreenHeight = panel.height;
 				
 				// The ratio of virtual to real pixel height, used by TransformToScreen.
-				mScreenRatio = ((float)Root2D.manualHeight) / mScreenHeight;
+				mScreenRatio = Root2D.manualHeight / mScreenHeight;
 				
 				mHalfScreenWidth = mScreenWidth * 0.5f;
 				mHalfScreenHeight = mScreenHeight * 0.5f;
@@ -477,9 +477,9 @@ namespace SuperZombie
 			AudioManager.instance.FadeAndEnd(mGameAudioSource, 4f);
 			AudioManager.instance.Play(AudioClips.OnPlayerDeathCrowdCheer, false);
 			
-			// Picks one of the four announcer clips starting at enum index 4; Random.Range with
-			// int bounds excludes the upper bound.
-			instance.TheAnnouncer.Play((AnnouncerClips)(4 + Random.Range(0, 4)), true);
+			// Picks one of the four post-game announcer clips; Random.Range with int bounds excludes
+			// the upper bound.
+			instance.TheAnnouncer.Play(AnnouncerClips.announcerStadiumPostGame01 + Random.Range(0, 4), true);
 			
 			mAchvMan.CheckPB();
 			

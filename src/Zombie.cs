@@ -45,7 +45,7 @@ public class Zombie : CharacterObject
 		// one depth layer in front of this sprite.
 		if(CharacterType != CharType.LawnmowerZombie)
 		{
-			SuperZombieManager.instance.BloodFactory.SetObject((float)HitPosition.x,(float)HitPosition.y+42f, (int)mSpr.depth+1);
+			SuperZombieManager.instance.BloodFactory.SetObject(HitPosition.x,HitPosition.y+42f, mSpr.depth+1);
 		}
 	}
 	

@@ -63,7 +63,7 @@ public class ZombieBigZombie : Zombie
 		AchievementManager.instance.BigZombiesKilled++;
 		// Random.Range with ints excludes the top value, so this picks BigZombieDeath1 to
 		// BigZombieDeath4 (enum values 0 to 3).
-		AudioManager.instance.Play((AudioClips)((int)AudioClips.BigZombieDeath1+Random.Range(0,4)));
+		AudioManager.instance.Play(AudioClips.BigZombieDeath1+Random.Range(0,4));
 	}
 	
 	public override void Detonate()

@@ -47,8 +47,8 @@ public class ZombieFastZombie : Zombie
 			AchievementManager.instance.FastZombieKilledByChainsaw++;
 			// Random.Range(0,3) gives 0 to 2, picking one of ChainSawHit1 to ChainSawHit3; the
 			// same holds for ZombieDeath1 to ZombieDeath3.
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ChainSawHit1+Random.Range(0,3)));
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+			AudioManager.instance.Play(AudioClips.ChainSawHit1+Random.Range(0,3));
+			AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 			
 		}
 		else if(mPlayer.SprintActive()||mPlayer.MeatShieldActive())
@@ -66,7 +66,7 @@ public class ZombieFastZombie : Zombie
 			AchievementManager.instance.FastZombiesKilled++;
 			// Only a sprint kill counts as a charge kill; a meat-shield kill does not.
 			if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByCharging++;
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+			AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 		}
 		else if(!mPlayer.Immune&&!mPlayer.HasPowerUp(PowerUpType.Pheromone)&&!mPlayer.HasPowerUp(PowerUpType.MachineGun))
 		{
@@ -91,7 +91,7 @@ public class ZombieFastZombie : Zombie
 		
 		mCollisionChecks = false;
 		AchievementManager.instance.FastZombiesKilled++;
-		AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+		AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 	}
 	
 	public override void Detonate()

@@ -42,7 +42,7 @@ public class ZombieHand : Zombie
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.ZombieHandsKilled++;
 			AchievementManager.instance.ZombieKilledByChainsaw++;
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ChainSawHit1+Random.Range(0,3)));
+			AudioManager.instance.Play(AudioClips.ChainSawHit1+Random.Range(0,3));
 			
 		}
 		else if(mPlayer.SprintActive()||mPlayer.MeatShieldActive()||mPlayer.HasPowerUp(PowerUpType.MachineGun))

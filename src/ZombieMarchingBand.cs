@@ -65,8 +65,8 @@ public class ZombieMarchingBand : Zombie
 
 			AchievementManager.instance.ZombieKilledByChainsaw++;
 			AchievementManager.instance.MarchingBandKilled++;
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ChainSawHit1+Random.Range(0,3)));
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+			AudioManager.instance.Play(AudioClips.ChainSawHit1+Random.Range(0,3));
+			AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 		
 		}
 		else if(mPlayer.SprintActive()||mPlayer.MeatShieldActive())
@@ -92,7 +92,7 @@ public class ZombieMarchingBand : Zombie
 			
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.MarchingBandKilled++;
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+			AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 			
 		}
 		else if(mPlayer.Immune)
@@ -148,7 +148,7 @@ public class ZombieMarchingBand : Zombie
 		mCollisionChecks = false;
 		
 		AchievementManager.instance.MarchingBandKilled++;
-		AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+		AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 		
 	}
 	

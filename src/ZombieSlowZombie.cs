@@ -42,8 +42,8 @@ public class ZombieSlowZombie : Zombie
 			AddScoreWithFloater(BonusForKill,true);
 			AchievementManager.instance.SlowZombiesKilled++;
 			AchievementManager.instance.ZombieKilledByChainsaw++;
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ChainSawHit1+Random.Range(0,3)));
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+			AudioManager.instance.Play(AudioClips.ChainSawHit1+Random.Range(0,3));
+			AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 			
 		}
 		else if(mPlayer.SprintActive()||mPlayer.MeatShieldActive())
@@ -60,7 +60,7 @@ public class ZombieSlowZombie : Zombie
 			AchievementManager.instance.SlowZombiesKilled++;
 			 // Only a sprint kill counts as a charge kill; a meat-shield kill does not.
 			 if(mPlayer.SprintActive())AchievementManager.instance.ZombieKilledByCharging++;
-			AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+			AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 		}
 		else if(!mPlayer.Immune && !mPlayer.HasPowerUp(PowerUpType.Pheromone)&&!mPlayer.HasPowerUp(PowerUpType.MachineGun))
 		{
@@ -83,7 +83,7 @@ public class ZombieSlowZombie : Zombie
 		
 		mCollisionChecks = false;
 		AchievementManager.instance.SlowZombiesKilled++;
-		AudioManager.instance.Play((AudioClips)((int)AudioClips.ZombieDeath1+Random.Range(0,3)));
+		AudioManager.instance.Play(AudioClips.ZombieDeath1+Random.Range(0,3));
 	}
 	
 	public override void Detonate()
