@@ -115,9 +115,9 @@ namespace SuperZombie
 			mNextYardMarker = 50;
 			mNextYardMarkerBig = 0;
 			
-			foreach(Scorch scroch in ScorchMarks)
+			foreach(Scorch scorch in ScorchMarks)
 			{
-				scroch.Reset();	
+				scorch.Reset();	
 			}
 			
 			mScorchCount = 0;

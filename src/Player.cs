@@ -287,14 +287,12 @@ namespace SuperZombie
 			
 			transform.localPosition = pos;
 			
-			float boxScale = scale;
-			
 			mHitPosition.x += CollisionXOffset * scale;
 			CollisionBox.transform.localPosition = mHitPosition;
-			CollisionBox.transform.localScale = new Vector3(boxScale, boxScale, boxScale);
+			CollisionBox.transform.localScale = new Vector3(scale, scale, scale);
 			// The width is left unscaled because the box's transform scale already applies the
 			// perspective.
-			CollisionBox.width = (int)(mCollisionWidth);
+			CollisionBox.width = (int)mCollisionWidth;
 			CollisionBox.depth = mSpr.depth - 2;
 		}
 		

@@ -24,10 +24,10 @@ namespace SuperZombie {
 				// stored pitch position.
 				tPos.x = mPitchOffset - PitchManager.instance.Offset;
 				transform.localPosition = tPos;
-				float ly = tPos.x + 268f;
+				float rightX = tPos.x + 268f;
 				// Once 268 past the left edge beyond -960 it is off screen and is returned to the
 				// pool.
-				if (ly <= -960f)
+				if (rightX <= -960f)
 				{
 					Reset();
 				}

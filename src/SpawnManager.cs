@@ -170,9 +170,9 @@ namespace SuperZombie
 						if (lType == CharType.MarchingBand0)
 						{
 							int mc = 0;
-							// A band uses character types 6 down to 2; only those with a free
+							// A band uses marching band types 4 down to 0; only those with a free
 							// instance are taken, so a band may be short or empty.
-							for (int i=6;i>=2;i--)
+							for (int i=(int)CharType.MarchingBand4;i>=(int)CharType.MarchingBand0;i--)
 							{
 								CharType clType = (CharType)i;
 								if (mCharManager.HasFree(clType))
@@ -183,7 +183,7 @@ namespace SuperZombie
 								}
 							}
 							
-							Vector3 setPos = new Vector3(SuperZombieManager.instance.PitchMan.Offset + 525f,Random.Range(-166, 226),0f);
+							Vector3 setPos = new Vector3(SuperZombieManager.instance.PitchMan.Offset + SuperZombieManager.ScreenEdge,Random.Range(-166, 226),0f);
 							// Instant Progression !!!
 							for (int i=mc - 1;i>-1;i--)
 							{

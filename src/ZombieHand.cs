@@ -21,8 +21,8 @@ public class ZombieHand : Zombie
 		
 		base.Reset();
 		mSprite.SetAnimationSet(AnimationSets.HandSpawn);
-		// Hands appear at a random x within 525 units right of the pitch offset.
-		mPosition.x = SuperZombieManager.instance.PitchMan.Offset + Random.Range(0f,525f);
+		// Hands appear at a random x between the pitch offset and the screen edge.
+		mPosition.x = SuperZombieManager.instance.PitchMan.Offset + Random.Range(0f,SuperZombieManager.ScreenEdge);
 	}
 
 	// Update is called once per frame
