@@ -47,7 +47,7 @@ namespace SuperZombie
             mFadeAndEnd = new bool[mNoSources];
             mFadeAndEndTime = new float[mNoSources];
             mHash = new int[mNoSources];
-            mLastPlayed = new float[50];
+            mLastPlayed = new float[(int)AudioClips.MaxClips];
         }
 
         void Start()
@@ -59,7 +59,7 @@ namespace SuperZombie
 
         public void Reset()
         {
-            for (int i = 0; i < 50; i++)
+            for (int i = 0; i < (int)AudioClips.MaxClips; i++)
             { 
                 mLastPlayed[i] = 0f;
             }

@@ -105,7 +105,7 @@ namespace SuperZombie
 		private int mCheerLeaders;
 		
 		private float mTotalCarnageTimer;
-		private float mCarnageTime2;
+		private float mLastCarnagePulse;
 		private float mDelay;
 
 		public float TotalCarnageTimer { get { return mTotalCarnageTimer; } }
@@ -433,7 +433,7 @@ namespace SuperZombie
 				mKillStreakTimer = 0f;
 				mYards = 5;
 				mTotalCarnageTimer = 0f;
-				mCarnageTime2 = 0f;
+				mLastCarnagePulse = 0f;
 	
 				break;
 			
@@ -887,11 +887,9 @@ namespace SuperZombie
 
 			AchievementManager.instance.SetPB();
 			
-			int newFont = mFontIndex;
-			
 			// Always starts from font 0 for languages not listed below. mFontIndex only tracks the
 			// last applied font, so fonts are reassigned only when it changes.
-			newFont = 0;
+			int newFont = 0;
 			
 			switch (Localization.language)
 			{
@@ -1005,10 +1003,10 @@ namespace SuperZombie
 		/// </summary>
 		private void ClearHUD()
 		{
-			this.mZZ_Hud.gameObject.SetActive(mGameType == GameType.ZombieZone || mGameType == GameType.TotalCarnage);
-			this.mTC_Hud.gameObject.SetActive(mGameType == GameType.TotalCarnage);
-			this.mBM_Hud.gameObject.SetActive(mGameType == GameType.BabeMagnet);
-			this.mRM_Hud.gameObject.SetActive(mGameType == GameType.RunningMan);
+			this.mZZ_Hud.SetActive(mGameType == GameType.ZombieZone || mGameType == GameType.TotalCarnage);
+			this.mTC_Hud.SetActive(mGameType == GameType.TotalCarnage);
+			this.mBM_Hud.SetActive(mGameType == GameType.BabeMagnet);
+			this.mRM_Hud.SetActive(mGameType == GameType.RunningMan);
 			
 			if (mGameType == GameType.ZombieZone)
 			{
@@ -1125,11 +1123,10 @@ namespace SuperZombie
 			if (mGameType == GameType.TotalCarnage)
 			{
 				
-				// Pulses the timer once per elapsed second. mCarnageTime2 holds the time of the
-				// last pulse.
-				if (mTotalCarnageTimer - mCarnageTime2 >= 1f)
+				// Pulses the timer once per elapsed second.
+				if (mTotalCarnageTimer - mLastCarnagePulse >= 1f)
 				{
-					mCarnageTime2 = mTotalCarnageTimer;
+					mLastCarnagePulse = mTotalCarnageTimer;
 					mTC_TimeScaleText.Pulse();
 				}
 				
@@ -1195,7 +1192,7 @@ namespace SuperZombie
 
 			
 			int val = newY + Mathf.Abs(MinFieldY);
-			float f = ((float)val/ FieldSize);
+			float f = (float)val / FieldSize;
 			
 			scale = Mathf.Lerp(ZMaximumScale, ZMinimumScale, f);
 			
@@ -1203,7 +1200,7 @@ namespace SuperZombie
 			// 498, depth 20 + 440/4 = 130.
 			int ret = 20 + ((FieldSize - val) / 4);
 
-			return (ret);
+			return ret;
 		}
 		
 		
@@ -1334,7 +1331,7 @@ namespace SuperZombie
 		/// </summary>
 		private void FindAndMoveObjectTo(Transform parentT, string objName, float xPos)
 		{
-			Transform obj = parentT.transform.Find(objName);
+			Transform obj = parentT.Find(objName);
 			
 			Vector3 pos = obj.localPosition;
 			
